@@ -13,9 +13,6 @@ using System.Windows.Forms;
 using MediaPortal.Configuration;
 using MediaPortal.Dialogs;
 using MediaPortal.GUI.Library;
-using MediaPortal.Player;
-using MediaPortal.Playlists;
-using MediaPortal.Util;
 
 namespace WOLPowerManager
 {
