@@ -60,5 +60,19 @@ namespace WOLPowerManager.Tests
             Assert.AreEqual(new[,] { { "True", "Videos", "sleeper", "6" } }, Settings.Plugins);
             Assert.AreEqual(5, Settings.IntervalTime);
         }
+
+        [Test]
+        public void GetMacFillsTheSelectedServersMacFromItsIP()
+        {
+            Open();
+            var servers = Find<DataGridView>("dataGridViewServers");
+            Click("buttonAddServer");
+            servers.Rows[0].Cells[1].Value = "10.77.0.2";
+            servers.CurrentCell = servers.Rows[0].Cells[0];
+
+            Click("buttonGetMac");
+
+            Assert.AreEqual("02:00:00:77:00:02", servers.Rows[0].Cells[2].Value);
+        }
     }
 }

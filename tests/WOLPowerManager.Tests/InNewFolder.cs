@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using NUnit.Framework;
 
 namespace WOLPowerManager.Tests
@@ -11,6 +13,23 @@ namespace WOLPowerManager.Tests
         public void NewFolder()
         {
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        }
+
+        /// <summary>Puts the sleeper (wol-pc) to sleep until a magic packet for it arrives.</summary>
+        protected static void SleeperAsleep()
+        {
+            Process.Start("bash", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "stubs", "lan.sh") + "\" sleep").WaitForExit();
+        }
+
+        protected static bool Within(int seconds, Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(100);
+            }
+            return true;
         }
     }
 }
