@@ -1,6 +1,6 @@
 #!/bin/bash
 # Installs what is missing, builds into out/, and runs the tests inside the stand-in network
-# (stubs/lan.sh), under Xvfb for the setup form.
+# (stubs/lan.sh), under Xvfb for the setup form. `./test.sh build` only builds.
 set -e
 cd "$(dirname "$0")"
 missing=$(for p in mono-complete xvfb xauth tcpdump iproute2 gcc; do dpkg -s $p >/dev/null 2>&1 || echo $p; done)
@@ -11,6 +11,7 @@ fi
 dotnet build tests/WOLPowerManager.Tests -o out -nologo -v q
 gcc -shared -fPIC -o out/libiphlpapi.so stubs/iphlpapi.c
 cp stubs/WOLPowerManager.dll.config out/
+[ "$1" = build ] && exit 0
 
 stubs/lan.sh up
 trap 'stubs/lan.sh down' EXIT
