@@ -3,7 +3,7 @@
 # (stubs/lan.sh), under Xvfb for the setup form. `./test.sh build` only builds.
 set -e
 cd "$(dirname "$0")"
-missing=$(for p in mono-complete xvfb xauth tcpdump iproute2 gcc; do dpkg -s $p >/dev/null 2>&1 || echo $p; done)
+missing=$(for p in mono-complete xvfb xauth tcpdump iproute2 gcc; do dpkg -s $p 2>/dev/null | grep -q 'Status: install ok installed' || echo $p; done)
 if [ -n "$missing" ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null

@@ -32,7 +32,10 @@ sleep)
     log=$(mktemp)
     ip netns exec wol-pc sh -c "tcpdump -i veth-pc -n -c 1 --immediate-mode '$MAGIC' >/dev/null 2>$log;
         sysctl -qw net.ipv4.icmp_echo_ignore_all=0" </dev/null >/dev/null 2>&1 &
-    until grep -q listening "$log"; do sleep 0.1; done
+    until grep -q listening "$log"; do
+        kill -0 $! 2>/dev/null || { cat "$log" >&2; exit 1; }
+        sleep 0.1
+    done
     rm -f "$log"
     ;;
 down)
