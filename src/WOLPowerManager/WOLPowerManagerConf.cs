@@ -80,24 +80,24 @@ namespace WOLPowerManager
             dataGridViewPlugins.Rows.Remove(dataGridViewPlugins.CurrentRow);
         }
 
+        /// <summary>
+        /// Writes the grid's four columns into the same rows of the array, checks as "True" or "False".
+        /// </summary>
+        private static void CopyRows(DataGridView grid, string[,] rows)
+        {
+            for (var i = 0; i < grid.Rows.Count; i++)
+            {
+                for (var j = 0; j < 4; j++)
+                {
+                    rows[i, j] = Convert.ToString(grid.Rows[i].Cells[j].Value);
+                }
+            }
+        }
+
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            for (var i = 0; i < dataGridViewServers.Rows.Count; i++)
-            {
-                for (var j = 0; j < 4; j++)
-                {
-                    Settings.Servers[i, j] = Convert.ToString(dataGridViewServers.Rows[i].Cells[j].Value);
-                }
-            }
-
-            for (var i = 0; i < dataGridViewPlugins.Rows.Count; i++)
-            {
-                for (var j = 0; j < 4; j++)
-                {
-                    Settings.Plugins[i, j] = Convert.ToString(dataGridViewPlugins.Rows[i].Cells[j].Value);
-                }
-            }
-
+            CopyRows(dataGridViewServers, Settings.Servers);
+            CopyRows(dataGridViewPlugins, Settings.Plugins);
             Settings.ManualWOL = checkBoxManualWOL.Checked;
             Settings.RemoteButton = (MediaPortal.GUI.Library.Action.ActionType)comboBoxRemoteButton.SelectedItem;
             Settings.WaitTime = (int)numericUpDownWaitTime.Value;

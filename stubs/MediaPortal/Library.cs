@@ -39,14 +39,19 @@ namespace MediaPortal.GUI.Library
 
     public static class Log
     {
+        private static void Write(string level, string format, object[] args)
+        {
+            Console.WriteLine(level + (args.Length == 0 ? format : string.Format(format, args)));
+        }
+
         public static void Info(string format, params object[] args)
         {
-            Console.WriteLine("[Info] " + (args.Length == 0 ? format : string.Format(format, args)));
+            Write("[Info] ", format, args);
         }
 
         public static void Error(string format, params object[] args)
         {
-            Console.WriteLine("[Error] " + (args.Length == 0 ? format : string.Format(format, args)));
+            Write("[Error] ", format, args);
         }
 
         public static void Error(Exception ex)
