@@ -123,6 +123,7 @@ namespace WOLPowerManager
                 if (action.wID == Settings.RemoteButton && Settings.ManualWOL)
                 {
                     _dialogServerMenu = (GUIDialogMenu)GUIWindowManager.GetWindow(2012);
+                    _dialogServerMenu.Reset();
                     _dialogServerMenu.SetHeading("Wake up ...");
                     for (var i = 0; i < Settings.Servers.GetLength(0); i++)
                     {

@@ -160,7 +160,12 @@ namespace MediaPortal.Dialogs
             _entries.Add(label);
         }
 
-        /// <summary>Lists the entries added since the last call and reads the chosen number.</summary>
+        public void Reset()
+        {
+            _entries.Clear();
+        }
+
+        /// <summary>Lists the entries added since the last Reset and reads the chosen number.</summary>
         public override void DoModal(int parentId)
         {
             base.DoModal(parentId);
@@ -171,7 +176,6 @@ namespace MediaPortal.Dialogs
             int choice;
             var ok = int.TryParse(Console.ReadLine(), out choice) && choice >= 1 && choice <= _entries.Count;
             SelectedLabelText = ok ? _entries[choice - 1] : "";
-            _entries.Clear();
         }
     }
 

@@ -174,9 +174,14 @@ namespace WOLPowerManager.Tests
             Start();
             Assert.IsTrue(FirstPingRoundDone());
 
-            var shown = Shown("1\n", () => GUIGraphicsContext.OnAction(new Action(Blue)));
+            var shown = Shown("\n1\n", () =>
+            {
+                GUIGraphicsContext.OnAction(new Action(Blue));
+                GUIGraphicsContext.OnAction(new Action(Blue));
+            });
 
             StringAssert.Contains("== Wake up ... ==\n1. |OFF| sleeper\n2. |OFF| nobody\n3. | ON| localhost\n== ", shown);
+            StringAssert.DoesNotContain("4. |", shown);
             Assert.IsTrue(SleeperAwake());
         }
 
