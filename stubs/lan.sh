@@ -4,7 +4,7 @@
 # it), wol-pc the computer (10.77.0.2, MAC 02:00:00:77:00:02). Names in wol-mc: localhost, sleeper
 # (wol-pc) and nobody (10.77.0.3, no host there); any other name fails at once.
 #   up     builds both, removing what an earlier run left
-#   sleep  wol-pc ignores pings until it sees a UDP magic packet for its MAC
+#   sleep  wol-pc ignores pings until a second after it sees a UDP magic packet for its MAC
 #   down   removes both
 MAC=02:00:00:77:00:02
 # UDP payload: six 0xFF bytes, then the MAC.
@@ -31,7 +31,7 @@ sleep)
     ip netns exec wol-pc sysctl -qw net.ipv4.icmp_echo_ignore_all=1
     log=$(mktemp)
     ip netns exec wol-pc sh -c "tcpdump -i veth-pc -n -c 1 --immediate-mode '$MAGIC' >/dev/null 2>$log;
-        sysctl -qw net.ipv4.icmp_echo_ignore_all=0" </dev/null >/dev/null 2>&1 &
+        sleep 1; sysctl -qw net.ipv4.icmp_echo_ignore_all=0" </dev/null >/dev/null 2>&1 &
     until grep -q listening "$log"; do
         kill -0 $! 2>/dev/null || { cat "$log" >&2; exit 1; }
         sleep 0.1

@@ -203,13 +203,14 @@ namespace WOLPowerManager
                                   " could not be checked! (Ping/Unknown-Exception)");
                     return;
                 case -1:
-                    WaitDialog(Settings.WaitTime, "Waiting for answer of " + Settings.Servers[index, 0]);
+                    // The modal dialog runs on its own thread, so the polling below starts at once.
+                    new Thread(() => WaitDialog(Settings.WaitTime, "Waiting for answer of " + Settings.Servers[index, 0])).Start();
                     var pingStartTime = DateTime.Now;
                     while ((DateTime.Now - pingStartTime).TotalSeconds < Settings.WaitTime)
                     {
                         if (NetworkOperations.PingHost(Settings.Servers[index, 0]) >= 0)
                         {
-                            _dialogWakeOnLanNotify.PageDestroy();
+                            ((GUIDialogNotify)GUIWindowManager.GetWindow(2016)).PageDestroy();
                             return;
                         }
                     }

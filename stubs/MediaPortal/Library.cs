@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 
 namespace MediaPortal.GUI.Library
@@ -181,6 +182,8 @@ namespace MediaPortal.Dialogs
 
     public class GUIDialogNotify : GUIWindow
     {
+        private readonly AutoResetEvent _closed = new AutoResetEvent(false);
+
         private string _text;
 
         public int TimeOut { get; set; }
@@ -192,15 +195,18 @@ namespace MediaPortal.Dialogs
             _text = text;
         }
 
+        /// <summary>Stays open until PageDestroy or until TimeOut seconds pass.</summary>
         public override void DoModal(int parentId)
         {
             base.DoModal(parentId);
             Console.WriteLine(_text);
+            _closed.WaitOne(TimeOut * 1000);
         }
 
         public void PageDestroy()
         {
             Console.WriteLine("(closed)");
+            _closed.Set();
         }
     }
 }

@@ -134,11 +134,14 @@ namespace WOLPowerManager.Tests
         {
             Start();
 
+            var watch = Stopwatch.StartNew();
             var shown = Shown("", () => GUIWindowManager.ActivateWindow(7));
 
             StringAssert.Contains("Waiting for answer of sleeper", shown);
             StringAssert.Contains("(closed)", shown);
             Assert.IsTrue(SleeperAwake());
+            // The answer closes the dialog before its wait time.
+            Assert.Less(watch.Elapsed.TotalSeconds, Settings.WaitTime);
         }
 
         [Test]
