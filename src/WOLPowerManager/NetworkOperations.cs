@@ -42,22 +42,24 @@ namespace WOLPowerManager
         {
             try
             {
-                Ping p = new Ping();
-                PingOptions popt = new PingOptions();
-                popt.DontFragment = true;
-                string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
-                byte[] buffer = Encoding.ASCII.GetBytes(data);
-                // Timeout in milliseconds, so a host that answers more slowly counts as
-                // unreachable.
-                int timeout = 120;
-                PingReply reply = p.Send(host, timeout, buffer, popt);
-                if (reply.Status == IPStatus.Success)
+                using (Ping p = new Ping())
                 {
-                    CheckNewIP(host);
-                    return reply.RoundtripTime;
+                    PingOptions popt = new PingOptions();
+                    popt.DontFragment = true;
+                    string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
+                    byte[] buffer = Encoding.ASCII.GetBytes(data);
+                    // Timeout in milliseconds, so a host that answers more slowly counts as
+                    // unreachable.
+                    int timeout = 120;
+                    PingReply reply = p.Send(host, timeout, buffer, popt);
+                    if (reply.Status == IPStatus.Success)
+                    {
+                        CheckNewIP(host);
+                        return reply.RoundtripTime;
+                    }
+                    else
+                        return -1;
                 }
-                else
-                    return -1;
             }
             catch (PingException pe)
             {
@@ -117,26 +119,28 @@ namespace WOLPowerManager
             }
 
             //  create a new UDP broadcast on which the magic packet will be sent.
-            UdpClient client = new UdpClient();
-            // Connect only sets the default target, so the Send below needs no endpoint.
-            client.Connect(IPAddress.Broadcast, 0);
-
-            // Create magic package
-            // The magic package consists of 6 0xFF bytes, followed by 16 repitions of the MAC address.
-            byte[] packet = new byte[17 * 6];
-            // Set first 6 bytes as 0xFF
-            new byte[] { 255, 255, 255, 255, 255, 255 }.CopyTo(packet, 0);
-
-            // Place MAC address after magic bytes
-            // Note the first value was already set in CopyTo()
-            for (int i = 1; i <= 16; ++i)
+            using (UdpClient client = new UdpClient())
             {
-                // i*6 = first byte in the 6 byte block that needs to be overwritten with MAC
-                mac.CopyTo(packet, i * 6);
-            }
+                // Connect only sets the default target, so the Send below needs no endpoint.
+                client.Connect(IPAddress.Broadcast, 0);
 
-            // Send magic package
-            client.Send(packet, packet.Length);
+                // Create magic package
+                // The magic package consists of 6 0xFF bytes, followed by 16 repitions of the MAC address.
+                byte[] packet = new byte[17 * 6];
+                // Set first 6 bytes as 0xFF
+                new byte[] { 255, 255, 255, 255, 255, 255 }.CopyTo(packet, 0);
+
+                // Place MAC address after magic bytes
+                // Note the first value was already set in CopyTo()
+                for (int i = 1; i <= 16; ++i)
+                {
+                    // i*6 = first byte in the 6 byte block that needs to be overwritten with MAC
+                    mac.CopyTo(packet, i * 6);
+                }
+
+                // Send magic package
+                client.Send(packet, packet.Length);
+            }
         }
 
         public static long getRemoteMAC(string remoteIP)
