@@ -21,6 +21,11 @@ namespace WOLPowerManager.Tests
             Process.Start("bash", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "stubs", "lan.sh") + "\" sleep").WaitForExit();
         }
 
+        protected static bool SleeperAwake()
+        {
+            return NetworkOperations.PingHost("sleeper") >= 0;
+        }
+
         protected static bool Within(int seconds, Func<bool> condition)
         {
             var end = DateTime.Now.AddSeconds(seconds);

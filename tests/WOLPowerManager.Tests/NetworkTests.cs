@@ -33,7 +33,7 @@ namespace WOLPowerManager.Tests
 
             NetworkOperations.WakeOnLan("02:00:00:77:00:02");
 
-            Assert.IsTrue(Within(5, () => NetworkOperations.PingHost("sleeper") >= 0));
+            Assert.IsTrue(Within(5, SleeperAwake));
         }
 
         [Test]

@@ -47,11 +47,6 @@ namespace WOLPowerManager.Tests
             return Within(5, () => GUIPropertyManager.Properties.ContainsKey("#WOLPowerManager.Serverstate3"));
         }
 
-        private static bool SleeperAwake()
-        {
-            return NetworkOperations.PingHost("sleeper") >= 0;
-        }
-
         /// <summary>Runs the host's part with the given answers on standard input; returns what it showed.</summary>
         private static string Shown(string input, System.Action hostPart)
         {
