@@ -157,8 +157,7 @@ namespace WOLPowerManager
             }
             catch (Exception Excpt)
             {
-                string lexMsg = "WOLPowerManager";
-                Log.Error("{0}:getRemoteMAC(): {1}", lexMsg, Excpt.ToString());
+                Log.Error("{0}:getRemoteMAC(): {1}", "WOLPowerManager", Excpt.ToString());
             }
             // Zero marks failure, and formatMac turns it into an all-zero address.
             return 0;
