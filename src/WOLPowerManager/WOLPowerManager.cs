@@ -286,7 +286,7 @@ namespace WOLPowerManager
             {
                 // Stored text such as "true" or "True" is parsed case-insensitively; any other
                 // text throws.
-                if (Convert.ToBoolean(Settings.Servers[i, 3].ToString()))
+                if (Convert.ToBoolean(Settings.Servers[i, 3]))
                 {
                     NetworkOperations.WakeOnLan(Settings.Servers[i, 2]);
                 }
